@@ -46,8 +46,8 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail
             else
             {
                 // Without authentication the client falls back to the default credentials of the
-                // process.
-                smtpClient.UseDefaultCredentials = true;
+                // process, as UseDefaultCredentials = true does (Mono does not implement that setter).
+                smtpClient.Credentials = CredentialCache.DefaultNetworkCredentials;
             }
             return smtpClient;
         }

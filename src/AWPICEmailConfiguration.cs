@@ -42,6 +42,7 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail
         private int smtpServerPort = 25;
         private string emailAddress = string.Empty;
         private bool useAuthentication = false;
+        private string displayName = ResourcesAWPICEmailConfiguration.DefaultEmailDisplayName;
 
         /// <summary>
         /// AWPICEmailConfiguration constructor.
@@ -152,7 +153,18 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail
         /// <summary>
         /// The sender display name used in test mail comes from here, not from Name.
         /// </summary>
-        public override string DisplayName => ResourcesAWPICEmailConfiguration.DisplayName;
+        [XmlElement("displayName")]
+        public override string DisplayName
+        {
+            get
+            {
+                return displayName;
+            }
+            set
+            {
+                displayName = value;
+            }
+        }
 
     #endregion
 

@@ -19,6 +19,7 @@ namespace AWPICEmail.Tests
             Assert.Equal(25, configuration.SmtpServerPort);
             Assert.False(configuration.DefaultListener);
             Assert.Empty(configuration.EmailRecipients);
+            Assert.Equal("AlarmWatch PIC", configuration.DisplayName);
 
             Assert.Equal(typeof(AWPICEmailConfiguration), factory.ConfigurationType);
             Assert.Equal("Email", factory.DisplayName);
