@@ -59,27 +59,30 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail
         public static void TestServerSettings(AWPICEmailConfiguration awpicEmailConfiguration)
         {
             // Create the SmtpClient instance.
-            SmtpClient smtpClient = GetSmtpClient(awpicEmailConfiguration);
-
-            // Create a test message.
-            MailMessage email = new MailMessage();
-            // An empty or malformed sender address makes MailAddress throw before anything is
-            // sent.
-            email.From = new MailAddress(awpicEmailConfiguration.EmailAddress, 
-                awpicEmailConfiguration.DisplayName);
-
-            // With no recipients the To list stays empty and Send fails, which reports the missing
-            // recipients as a test error.
-            foreach (EmailRecipient emailRecipient in awpicEmailConfiguration.EmailRecipients)
+            using (SmtpClient smtpClient = GetSmtpClient(awpicEmailConfiguration))
             {
-                email.To.Add(emailRecipient.EmailAddress);
+                // Create a test message.
+                using (MailMessage email = new MailMessage())
+                {
+                    // An empty or malformed sender address makes MailAddress throw before anything is
+                    // sent.
+                    email.From = new MailAddress(awpicEmailConfiguration.EmailAddress, 
+                        awpicEmailConfiguration.DisplayName);
+
+                    // With no recipients the To list stays empty and Send fails, which reports the missing
+                    // recipients as a test error.
+                    foreach (EmailRecipient emailRecipient in awpicEmailConfiguration.EmailRecipients)
+                    {
+                        email.To.Add(emailRecipient.EmailAddress);
+                    }
+
+                    email.Subject = ResourcesAWPICEmailConfiguration.ActiveAlertEmailSubjectLineTestMessage;
+                    email.Body = ResourcesAWPICEmailConfiguration.ActiveAlertEmailBodyTestMessage;
+
+                    // Send the email.  Any exceptions will be trapped by the parent method and displayed to the user.
+                    smtpClient.Send(email);
+                }
             }
-
-            email.Subject = ResourcesAWPICEmailConfiguration.ActiveAlertEmailSubjectLineTestMessage;
-            email.Body = ResourcesAWPICEmailConfiguration.ActiveAlertEmailBodyTestMessage;
-
-            // Send the email.  Any exceptions will be trapped by the parent method and displayed to the user.
-            smtpClient.Send(email);
 
         }
     }

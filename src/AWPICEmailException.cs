@@ -8,6 +8,7 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail
 	/// Exception type raised by this plug-in, with the standard four constructors so it can carry
 	/// an inner exception and be serialized.
 	/// </summary>
+	[Serializable]
 	public class AWPICEmailException : Exception
 	{
 

@@ -61,11 +61,27 @@ namespace AWPICEmail.Tests
             Assert.False(Samples.Find<Button>(panel, "buttonTestServerSettings").Enabled);
         }
 
-        [Fact]
-        public void ValidSettingsPassAndEnableTest()
+        private static void SetField(Control panel, string field, string value)
+        {
+            Control control = Samples.Find<Control>(panel, field);
+            if (control is DataGridView grid)
+            {
+                grid.Rows[1].Cells[0].Value = value;
+            }
+            else
+            {
+                control.Text = value;
+            }
+        }
+
+        [Theory]
+        [InlineData("textBoxSmtpServer", "other.example.org")]
+        [InlineData("textBoxEmailAddress", "alarm+desk@example.museum")]
+        [InlineData("dataGridViewRecipientList", "second+night@example.solutions")]
+        public void ValidSettingsPassAndEnableTest(string field, string value)
         {
             Control panel = LoadedPanel(Samples.Configuration());
-            Samples.Find<TextBox>(panel, "textBoxSmtpServer").Text = "other.example.org";
+            SetField(panel, field, value);
 
             ((IConfigurationControl)panel).Validate();
 
@@ -83,15 +99,7 @@ namespace AWPICEmail.Tests
         public void InvalidSettingIsRefusedWithItsMessage(string field, string value, string message)
         {
             Control panel = LoadedPanel(Samples.Configuration());
-            Control control = Samples.Find<Control>(panel, field);
-            if (control is DataGridView grid)
-            {
-                grid.Rows[1].Cells[0].Value = value;
-            }
-            else
-            {
-                control.Text = value;
-            }
+            SetField(panel, field, value);
 
             EventsHelperPassThroughException refused = Assert.Throws<EventsHelperPassThroughException>(
                 () => ((IConfigurationControl)panel).Validate());
