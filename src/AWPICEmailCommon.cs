@@ -1,5 +1,6 @@
 using System.Net.Mail;
 using System.Net;
+using SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmail;
 using SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.Properties;
 
 namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail
@@ -20,13 +21,13 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail
                 throw new AWPICEmailException(ResourcesAWPICEmailConfiguration.SmtpServerNameBlankMessage);
             }
             // Verify that the SmtpServerPort is in a valid range.
-            if (awpicEmailConfiguration.SmtpServerPort < 0 ||
-                awpicEmailConfiguration.SmtpServerPort > 65535)
+            if (awpicEmailConfiguration.SmtpServerPort < AWPICEmailConfigurationControl.MinimumPortValue ||
+                awpicEmailConfiguration.SmtpServerPort > AWPICEmailConfigurationControl.MaximumPortValue)
             {
                 // The bounds 0 and 65535 are passed as format arguments; they only show if the
                 // resource text has placeholders for them.
                 throw new AWPICEmailException(string.Format(ResourcesAWPICEmailConfiguration.SmtpPortInvalidMessage,
-                    0, 65535));
+                    AWPICEmailConfigurationControl.MinimumPortValue, AWPICEmailConfigurationControl.MaximumPortValue));
             }
 
             // Create the SmtpClient instance.
