@@ -266,14 +266,14 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmail
 			// 
 			// numericTextBoxPort
 			// 
-			((Control)this.numericTextBoxPort).AccessibleDescription = null;
-			((Control)this.numericTextBoxPort).AccessibleName = null;
+			this.numericTextBoxPort.AccessibleDescription = null;
+			this.numericTextBoxPort.AccessibleName = null;
 			resources.ApplyResources(this.numericTextBoxPort, "numericTextBoxPort");
-			((Control)this.numericTextBoxPort).BackgroundImage = null;
-			((Control)this.numericTextBoxPort).Font = null;
+			this.numericTextBoxPort.BackgroundImage = null;
+			this.numericTextBoxPort.Font = null;
 			this.numericTextBoxPort.MaxValue = 0;
 			this.numericTextBoxPort.MinValue = 0;
-			((Control)this.numericTextBoxPort).Name = "numericTextBoxPort";
+			this.numericTextBoxPort.Name = "numericTextBoxPort";
 			this.numericTextBoxPort.Value = int.MinValue;
 			// 
 			// labelSmtpPort
@@ -459,7 +459,7 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmail
 			this.textBoxPassword.TextChanged += new EventHandler(OnChangedSettings);
 			this.textBoxEmailAddress.TextChanged += new EventHandler(OnChangedSettings);
 			this.textBoxDisplayName.TextChanged += new EventHandler(OnChangedSettings);
-			((Control)this.numericTextBoxPort).TextChanged += new EventHandler(OnChangedSettings);
+			this.numericTextBoxPort.TextChanged += new EventHandler(OnChangedSettings);
 			// The checkbox goes through CheckedChanged so the sign-in fields are enabled or
 			// disabled before listeners are told.
 			this.checkBoxUseAuthentication.CheckedChanged += new EventHandler(CheckedChanged);
@@ -580,7 +580,7 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmail
 				this.numericTextBoxPort.Value > MaximumPortValue)
 			{
 				// Set the focus.
-				((Control)this.numericTextBoxPort).Focus();
+				this.numericTextBoxPort.Focus();
 
 				// Throw an exception.
 				throw new
