@@ -11,7 +11,7 @@ using SelvoVan.AWPIConfiguration.AWPIBaseConfiguration;
 using SelvoVan.CommonControls;
 using SelvoVan.CommonClasses;
 using SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.Properties;
-using ConfigurationControlType = SelvoVan.AWPIConfiguration.AWPIClientConfiguration.IClientControl;
+using SelvoVan.AWPIConfiguration.AWPIClientConfiguration;
 using System.Text.RegularExpressions;
 
 namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmail
@@ -20,7 +20,7 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmail
 	/// Provides the user interface to configure the <see cref="AWPICEmail"/>
 	/// plug-in.
 	/// </summary>
-	public class AWPICEmailConfigurationControl : UserControl, IConfigurationControl, ISettingsChangeSourceControl, ConfigurationControlType
+	public class AWPICEmailConfigurationControl : UserControl, IConfigurationControl, ISettingsChangeSourceControl, IClientControl
 	{
 		#region Events
 
